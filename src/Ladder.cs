@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class Ladder : MonoBehaviour {
+	
+	private float myX;
+	
+	//store locally - hidden to the inspector
+	
+	
+	private Fuzzle fuzzleScript;
+	
+	void Start () {
+		myX = transform.position.x;
+	}
+	
+	/// <summary>
+	/// Caches the entering Fuzzle; stay re-sends this ladder's x every physics step while
+	/// overlapping.
+	/// </summary>
+	void OnTriggerEnter(Collider col){
+		fuzzleScript = col.GetComponent<Fuzzle>();
+	}
+	
+	void OnTriggerStay(Collider col){
+		if (fuzzleScript){
+			fuzzleScript.canClimb = true;
+			fuzzleScript.myLadderX = myX;
+		}
+	}
+	
+	void OnTriggerExit(Collider col){
+		if (fuzzleScript){
+			fuzzleScript.canClimb = false;
+		}
+	}
+}
