@@ -40,6 +40,21 @@ public class Options : MonoBehaviour {
     /// </summary>
     public static int[] jungleScore = new int[25];
 
+    // saved progress is loaded once per launch
+    private static bool loaded = false;
+
+    /// <summary>
+    /// Loads before any Start reads the data; a first launch has nothing saved and keeps the defaults.
+    /// </summary>
+    void Awake()
+    {
+        if (!loaded)
+        {
+            loaded = true;
+            if (PlayerPrefs.HasKey("Stars")) { Load(); }
+        }
+    }
+
     void Start()
     {
         StartCoroutine(ScreenFade.FadeIn(1f));
