@@ -191,11 +191,13 @@ public class LevelTests : Scenes
 		SelectionScene.levelNumber = 24;
 		Options.iceScore[24] = 9999;
 		Level();
+		Options.playerScore = 50;
 		level.portal.SetActive(true);
 		Put(5, -2.5f);
 		level.Hold(0.1f, "ControlUp");
 		Host.Run(1.1f);
 		Assert.Equal(9999, PlayerPrefs.GetInt("IceScore24"));
+		Assert.Equal(0, PlayerPrefs.GetInt("ForestScore24"));
 		Assert.Equal("Completed", Application.loadedLevelName);
 	}
 

@@ -60,7 +60,9 @@ public class SelectionTests : Scenes
 	[Fact]
 	public void FreeCharacterIsChosenAndThemesShow()
 	{
+		SelectionScene.selectStage = 2;
 		Selection();
+		Assert.Equal(0, SelectionScene.selectStage);
 		Assert.Equal(" 5", LockOn(characterQuads[0]).transform.FindChild("Text").GetComponent<TextMesh>().text);
 		Assert.False(characterQuads[0].GetComponent<Collider>().enabled);
 		Assert.Null(LockOn(characterQuads[2]));
