@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class LevelScene
 {
-	public GameObject touch, ladder, spikes, portal, platform, score;
+	public GameObject touch, portal, platform, score;
 	public Switch switchScript;
 	public Lives lives;
 	public Pickup apple, pineapple, star, heart, mushroom, potion;
@@ -71,10 +71,8 @@ public class LevelScene
 		level.platform = Box("MovingPlatform", 0, 2, 1.5f, 0.5f, 10);
 		level.platform.AddComponent<MovingPlatform>().type = MovingPlatform.Type.Horizontal;
 
-		level.ladder = Box("Ladder", -3, -1.4f, 0.5f, 3.2f, 0, true);
-		level.ladder.AddComponent<Ladder>();
-		level.spikes = Box("Spikes", 3, -2.75f, 1, 0.5f, 0, true);
-		level.spikes.AddComponent<Spikes>();
+		Box("Ladder", -3, -1.4f, 0.5f, 3.2f, 0, true).AddComponent<Ladder>();
+		Box("Spikes", 3, -2.75f, 1, 0.5f, 0, true).AddComponent<Spikes>();
 		level.portal = Box("Portal", 5, -2.5f, 1, 1, 0, true);
 		level.portal.tag = "Portal";
 		level.portal.AddComponent<Portal>();
