@@ -14,14 +14,15 @@ public class Ladder : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Caches the entering Fuzzle; stay re-sends this ladder's x every physics step while
-	/// overlapping.
+	/// Caches the entering Fuzzle; stay and exit take it from their own collider, so other
+	/// colliders leave it alone. Stay re-sends this ladder's x every physics step while overlapping.
 	/// </summary>
 	void OnTriggerEnter(Collider col){
 		fuzzleScript = col.GetComponent<Fuzzle>();
 	}
 	
 	void OnTriggerStay(Collider col){
+		fuzzleScript = col.GetComponent<Fuzzle>();
 		if (fuzzleScript){
 			fuzzleScript.canClimb = true;
 			fuzzleScript.myLadderX = myX;
@@ -29,6 +30,7 @@ public class Ladder : MonoBehaviour {
 	}
 	
 	void OnTriggerExit(Collider col){
+		fuzzleScript = col.GetComponent<Fuzzle>();
 		if (fuzzleScript){
 			fuzzleScript.canClimb = false;
 		}

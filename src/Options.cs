@@ -110,7 +110,7 @@ public class Options : MonoBehaviour {
     }
 
     /// <summary>
-    /// Keys never saved read as 0 through GetInt's default.
+    /// Keys never saved read as 0 through GetInt's default, and the toggles as their defaults.
     /// </summary>
     public static void Load()
     {
@@ -151,7 +151,7 @@ public class Options : MonoBehaviour {
         //load general stats
         playerStars = PlayerPrefs.GetInt("Stars");
         timesPlayed = PlayerPrefs.GetInt("Played");
-        leftHandControl = PlayerPrefs.GetInt("Left");
+        leftHandControl = PlayerPrefs.GetInt("Left", -1);
         completed = PlayerPrefs.GetInt("Completed");
 
         // make sure Default player and Default theme isnt marked as locked
@@ -159,7 +159,7 @@ public class Options : MonoBehaviour {
         // Set after reading so the defaults stay unlocked whatever the saved data says.
         characterBought[2] = 1;// funky
 
-        musicOn = PlayerPrefs.GetInt("MusicOn");
-        soundOn = PlayerPrefs.GetInt("SoundOn");
+        musicOn = PlayerPrefs.GetInt("MusicOn", 1);
+        soundOn = PlayerPrefs.GetInt("SoundOn", 1);
     }
 }

@@ -6,7 +6,8 @@ public class Portal : MonoBehaviour {
     private Fuzzle fuzzleScript;
 
     /// <summary>
-    /// Remembers the entering Fuzzle; atPortal is held true only while it overlaps this trigger.
+    /// Remembers the entering Fuzzle, and takes it again from each collider that stays or leaves;
+    /// atPortal is held true only while it overlaps this trigger.
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
@@ -15,6 +16,7 @@ public class Portal : MonoBehaviour {
 
     void OnTriggerStay(Collider col)
     {
+        fuzzleScript = col.GetComponent<Fuzzle>();
         if (fuzzleScript)
         {
             fuzzleScript.atPortal = true;
@@ -23,6 +25,7 @@ public class Portal : MonoBehaviour {
 
     void OnTriggerExit(Collider col)
     {
+        fuzzleScript = col.GetComponent<Fuzzle>();
         if (fuzzleScript)
         {
             fuzzleScript.atPortal = false;

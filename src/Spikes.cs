@@ -12,7 +12,7 @@ public class Spikes : MonoBehaviour {
         fuzzleScript = col.GetComponent<Fuzzle>();
 
         // poking the spikes with feet
-        if (fuzzleScript.speed.y < 0 && fuzzleScript.invincibleTime <= 0)
+        if (fuzzleScript && fuzzleScript.speed.y < 0 && fuzzleScript.invincibleTime <= 0)
         {
             fuzzleScript.Kill();
         }

@@ -37,6 +37,7 @@ public class Switch : MonoBehaviour {
 
     void OnTriggerStay(Collider col)
     {
+        fuzzleScript = col.GetComponent<Fuzzle>();
         //we can poll becauseplayer is colliding with the switch trigger
         if (fuzzleScript)
         {
@@ -48,6 +49,7 @@ public class Switch : MonoBehaviour {
 
     void OnTriggerExit(Collider col)
     {
+        fuzzleScript = col.GetComponent<Fuzzle>();
         //clear the polling -  player has moved out of our switch area
         if (fuzzleScript)
         {

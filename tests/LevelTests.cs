@@ -124,6 +124,12 @@ public class LevelTests : Scenes
 		Assert.Equal(-1.5f, player.transform.position.y, 1);
 		level.Hold(1, "ControlDown");
 		Assert.Equal(-2.5f, player.transform.position.y, 3);
+
+		// another body coming into the ladder doesn't keep the player climbing once they walk off
+		LevelScene.Box("Crate", -3, -2.5f, 0.5f, 0.5f).AddComponent<Rigidbody>();
+		Host.Frame();
+		Put(0, -2.5f);
+		Assert.False(player.canClimb);
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -40,9 +41,13 @@ public class ProgressTests : Scenes
 	[Fact]
 	public void FirstLaunchKeepsTheDefaults()
 	{
-		Launch();
-		Assert.Equal(1, Options.musicOn);
-		Assert.Equal(1, Options.soundOn);
-		Assert.Equal(-1, Options.leftHandControl);
+		// and loading with nothing saved keeps them too
+		foreach (Action start in new Action[] { Launch, Options.Load })
+		{
+			start();
+			Assert.Equal(1, Options.musicOn);
+			Assert.Equal(1, Options.soundOn);
+			Assert.Equal(-1, Options.leftHandControl);
+		}
 	}
 }

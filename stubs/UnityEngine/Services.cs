@@ -45,7 +45,7 @@ namespace UnityEngine
 		}
 
 		public static void SetInt(string key, int value) => values[key] = value;
-		public static int GetInt(string key) => values.TryGetValue(key, out int value) ? value : 0;
+		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out int value) ? value : defaultValue;
 		public static bool HasKey(string key) => values.ContainsKey(key);
 		public static void DeleteAll() => values.Clear();
 
