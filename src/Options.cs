@@ -44,14 +44,14 @@ public class Options : MonoBehaviour {
     private static bool loaded = false;
 
     /// <summary>
-    /// Loads before any Start reads the data; a first launch has nothing saved and keeps the defaults.
+    /// Loads before any Start reads the data; on a first launch nothing is saved and Load keeps the defaults.
     /// </summary>
     void Awake()
     {
         if (!loaded)
         {
             loaded = true;
-            if (PlayerPrefs.HasKey("Stars")) { Load(); }
+            Load();
         }
     }
 

@@ -1,4 +1,3 @@
-using System;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -41,13 +40,9 @@ public class ProgressTests : Scenes
 	[Fact]
 	public void FirstLaunchKeepsTheDefaults()
 	{
-		// and loading with nothing saved keeps them too
-		foreach (Action start in new Action[] { Launch, Options.Load })
-		{
-			start();
-			Assert.Equal(1, Options.musicOn);
-			Assert.Equal(1, Options.soundOn);
-			Assert.Equal(-1, Options.leftHandControl);
-		}
+		Launch();
+		Assert.Equal(1, Options.musicOn);
+		Assert.Equal(1, Options.soundOn);
+		Assert.Equal(-1, Options.leftHandControl);
 	}
 }

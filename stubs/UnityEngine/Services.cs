@@ -46,7 +46,6 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out int value) ? value : defaultValue;
-		public static bool HasKey(string key) => values.ContainsKey(key);
 		public static void DeleteAll() => values.Clear();
 
 		public static void Save()
