@@ -27,7 +27,7 @@ public class Button : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Counts the lockout down to zero; Clamp01 also keeps it from going below.
-        delay = Mathf.Clamp01(delay - Time.deltaTime); ;
+        delay = Mathf.Clamp01(delay - Time.deltaTime);
 	}
 
     void OnEnable()
@@ -206,7 +206,7 @@ public class Button : MonoBehaviour {
     }
 
     /// <summary>
-    /// Opens the page; if no pause cleared-in within a second, leftApp stays false and the page is
+    /// Opens the page; if no pause comes within a second, leftApp stays false and the page is
     /// opened once more.
     /// </summary>
     IEnumerator OpeniTunes()
