@@ -42,7 +42,7 @@ public class Fuzzle : MonoBehaviour {
 	private Vector3 startPosition;
 	private bool levelEnded;
 	
-	// get the map collsion layer
+	// get the map collision layer
 	private LayerMask solidLayer = 1 << 10;
 	
 	void Start () {
